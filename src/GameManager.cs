@@ -74,9 +74,11 @@ public class GameManager : MonoBehaviour
     }
     public void OyunModunuAc(int param)
     {
+        // Leaving the story marks it as read, so later launches open the start screen.
         if (StoryMode)
         {
             Destroy(StoryMode);
+            PlayerPrefs.SetInt("ac_story", 1);
         }
         OyunMode.SetActive(true);
         // Passing 1 opens the character selection screen and hides the start camera; any other

@@ -86,9 +86,8 @@ public class KarakterSecmeManager : MonoBehaviour
     }
     public void satinAl()
     {
-        // The purchase uses the grandchild's name, not the first child's name used for the unlock
-        // check.
-        string karakterAdi = donecekK.GetChild(0).GetChild(0).name;
+        // The purchase uses the first child's name, the same name the unlock check reads.
+        string karakterAdi = donecekK.GetChild(0).name;
         FindObjectOfType<MarketSatinAlim>().BuySomething(karakterAdi);
     }
     private void Update()

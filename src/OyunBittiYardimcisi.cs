@@ -110,9 +110,8 @@ public class OyunBittiYardimcisi : MonoBehaviour
         // Guncelle resets the label text first, otherwise appending the count would repeat it on
         // every refresh.
         TextMeshProUGUI paraText = textObje.GetComponent<TextMeshProUGUI>(); paraText.text += coinSayi.ToString();
-        // The unlock button needs more than 150 coins, so exactly 150 keeps it hidden though the
-        // unlock costs 150.
-        bool deneyAcabilir = false;  if (coinSayi > 150) { deneyAcabilir = true; } 
+        // The unlock button shows from 150 coins, what the unlock costs.
+        bool deneyAcabilir = false;  if (coinSayi >= 150) { deneyAcabilir = true; } 
         transform.Find("Deney Yap").gameObject.SetActive(deneyAcabilir);
     }
 

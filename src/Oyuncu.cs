@@ -39,6 +39,8 @@ public class Oyuncu : MonoBehaviour
 
         // oneForAll doubles the starting health.
         if(oneForAll){ canMiktari = 200;}
+        // The senpo runner builds its spikes at the start, so the power has them to animate.
+        if(senpoDikenSaclar){ StartCoroutine(senpoOlustur());}
     }
 
     IEnumerator senpoOlustur()
