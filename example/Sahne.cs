@@ -132,7 +132,7 @@ public static class Sahne
         Yeni("golgeFelciTeknigi", k).AddComponent<Animator>();
         if (guc == "senpoDikenSaclar")
         {
-            GameObject diken = Yeni("diken", Yeni("sac", Yeni("dikenSaclarOfansif", k, 0, 1.5f)));
+            GameObject diken = Yeni("diken", Yeni("sac", Yeni("dikenSaclarOfansif", k, 0, 1.5f, -1)));
             diken.AddComponent<Animator>();
             Motor.Ayarla(diken.AddComponent<senpoSaciAktifEt>(), "kemik", Yeni("kemik", diken).transform);
             Kutu(diken, 0.5f, 0.5f, 0.5f, true);

@@ -111,8 +111,8 @@ namespace UnityEngine
                     z.WriteByte(0);
                     z.Write(rgb, y * w * 3, w * 3);
                 }
-            MemoryStream png = new MemoryStream(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-            png.Position = 8;
+            MemoryStream png = new MemoryStream();
+            png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
             Parca(png, "IHDR", new byte[] { (byte)(w >> 24), (byte)(w >> 16), (byte)(w >> 8), (byte)w, (byte)(h >> 24), (byte)(h >> 16), (byte)(h >> 8), (byte)h, 8, 2, 0, 0, 0 });
             Parca(png, "IDAT", ham.ToArray());
             Parca(png, "IEND", new byte[0]);

@@ -30,7 +30,7 @@ namespace UnityStandardAssets.Utility
             sonKonum = hedef.position;
         }
 
-        void LateUpdate()
+        void Update()
         {
             if (!hedef) return;
             transform.position += hedef.position - sonKonum;
