@@ -165,7 +165,7 @@ public static class Sahne
         GameObject yol = Yeni("yolPrefab", harita.gameObject, z: -17);
         GameObject engel = Yeni("engel", yol, z: 17.2f);
         engel.layer = 2;
-        Kutu(engel, 1, 0.1f, 34.4f, true);
+        Kutu(engel, 1, 0.1f, 80, true);
         engel.AddComponent<EngelHandler>();
         for (int n = 0; n < 2; n++)
         {
@@ -204,7 +204,7 @@ public static class Sahne
 
     static Transform Uzayli(GameObject oyunEkrani)
     {
-        GameObject u = Yeni("Uzayli", oyunEkrani, 25);
+        GameObject u = Yeni("Uzayli", oyunEkrani, 25, 0, -7);
         u.transform.rotation = Quaternion.Euler(0, 90, 0);
         Kutu(u, 1, 2, 1, etiket: "uzayli");
         u.AddComponent<Rigidbody>().useGravity = false;
