@@ -218,7 +218,6 @@ public static class Sahne
         Motor.Ayarla(alien, "yanarTop", atesTopu.transform);
         Motor.Ayarla(alien, "isinlanma1", Efekt("isinlanma", oyunEkrani).gameObject);
         Motor.Ayarla(alien, "sinirlarX", new float[] { -15, 0 });
-        Motor.Ayarla(alien, "getHit", Klip("vurul", 1));
         Motor.Ayarla(alien, "dnaSarmali", Bos("dnaSarmali"));
         alien.kanEfekti = Bos("kanEfekti");
         GameObject hologram = Yeni("hologram", u, aktif: false);

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's animation and rendering parts (Animation, AnimationClip, Animator,
-// ParticleSystem, Material, SkinnedMeshRenderer, Camera): they remember what they were told, and
-// draw nothing. Not Unity: only what the scripts call.
+// ParticleSystem, Material, SkinnedMeshRenderer, Camera): they keep what the scripts set and draw
+// nothing. Not Unity: only what the scripts call.
 using System;
 using System.Collections.Generic;
 
@@ -49,8 +49,7 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        [field: NonSerialized] public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public class Material : Object

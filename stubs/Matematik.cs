@@ -47,8 +47,6 @@ namespace UnityEngine
             if (uzaklik <= enFazla || uzaklik == 0) return hedef;
             return simdiki + fark / uzaklik * enFazla;
         }
-
-        public override string ToString() { return $"({x:0.00}, {y:0.00}, {z:0.00})"; }
     }
 
     public struct Quaternion
