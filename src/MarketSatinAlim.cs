@@ -12,13 +12,13 @@ public class MarketSatinAlim : MonoBehaviour, IStoreListener
 
     void Start()
     {
-        ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
+        ConfigurationBuilder yapici = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance());
         Transform panel = transform.GetChild(0);
         for (int i = 0; i < panel.childCount; i++)
         {
-            builder.AddProduct(panel.GetChild(i).name, ProductType.NonConsumable);
+            yapici.AddProduct(panel.GetChild(i).name, ProductType.NonConsumable);
         }
-        UnityPurchasing.Initialize(this, builder);
+        UnityPurchasing.Initialize(this, yapici);
     }
 
     public void OnInitialized(IStoreController controller, IExtensionProvider extensions)
