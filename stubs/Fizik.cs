@@ -70,16 +70,17 @@ namespace UnityEngine
         internal static void Temaslar()
         {
             List<Collider> hepsi = new List<Collider>(Etkinler());
+            Rigidbody[] govdeler = hepsi.ConvertAll(Govde).ToArray();
             var yeni = new HashSet<(Collider, Collider)>();
             var mesajlar = new List<(Collider, Collider)>();
             for (int i = 0; i < hepsi.Count; i++)
             {
-                Rigidbody ra = Govde(hepsi[i]);
+                Rigidbody ra = govdeler[i];
                 if (ra == null) continue;
                 for (int j = 0; j < hepsi.Count; j++)
                 {
                     Collider a = hepsi[i], b = hepsi[j];
-                    Rigidbody rb = Govde(b);
+                    Rigidbody rb = govdeler[j];
                     if (i == j || ra == rb || (rb != null && j < i) || !Kesisir(a, b)) continue;
                     yeni.Add((a, b));
                     if (!temaslar.Contains((a, b))) mesajlar.Add((a, b));
