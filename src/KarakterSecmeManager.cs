@@ -90,6 +90,11 @@ public class KarakterSecmeManager : MonoBehaviour
         string karakterAdi = donecekK.GetChild(0).name;
         FindObjectOfType<MarketSatinAlim>().BuySomething(karakterAdi);
     }
+    public void satinAlindi(string karakterAdi)
+    {
+        acikKarakterler.Add(karakterAdi);
+        gec(GameObject.Find("Karakter Kaydırma").GetComponent<Slider>());
+    }
     private void Update()
     {
         if (donecekK)

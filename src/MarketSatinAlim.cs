@@ -36,6 +36,9 @@ public class MarketSatinAlim : MonoBehaviour, IStoreListener
         // Appended to the comma-separated list that character selection reads.
         string acikKarakterler = PlayerPrefs.GetString("ac_acikKarakterler");
         PlayerPrefs.SetString("ac_acikKarakterler", acikKarakterler + "," + e.purchasedProduct.definition.id);
+        // An open character-selection screen shows the bought character unlocked at once.
+        KarakterSecmeManager secme = FindObjectOfType<KarakterSecmeManager>();
+        if (secme) { secme.satinAlindi(e.purchasedProduct.definition.id); }
         return PurchaseProcessingResult.Complete;
     }
 

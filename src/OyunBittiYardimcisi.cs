@@ -167,6 +167,8 @@ public class OyunBittiYardimcisi : MonoBehaviour
 
         DilDuzenleyici[] kontrol = FindObjectsOfType<DilDuzenleyici>();
         foreach (DilDuzenleyici p in kontrol) { p.Guncelle(); } 
+        // The coin label was reset to its word with the others; its count goes back on.
+        parayiKontrolEt();
     }
 
     public void GrafikAyarDegistir(Slider k) {  QualitySettings.SetQualityLevel(Mathf.FloorToInt(k.value), true); }

@@ -125,11 +125,8 @@ public class KarakterTestleri : Test
         UnityEngine.Purchasing.UnityPurchasing.odenir = true;
         ksm.satinAl();
         Assert.Equal("tilki,kurt", PlayerPrefs.GetString("ac_acikKarakterler"));
-        ksm.geriDon();
-        Bul<GameManager>().OyunModunuAc(1);
-        GameObject.Find("Karakter Kaydırma").GetComponent<Slider>().value = 1;
-        ksm.gec(GameObject.Find("Karakter Kaydırma").GetComponent<Slider>());
-        Assert.False(Acik("Kilit"));
+        Assert.False(Acik("Kilit") || Acik("SatinAl"));
+        Assert.Equal(Color.white, Isik());
     }
 
     [Fact]

@@ -143,12 +143,12 @@ public class SonucTestleri : Test
     public void Dil()
     {
         Kosu();
-        OyunBittiYardimcisi e = Bitir(1, 0);
+        OyunBittiYardimcisi e = Bitir(1, 420);
         TextMeshPro etiket = new GameObject("etiket").AddComponent<TextMeshPro>();
         etiket.gameObject.AddComponent<DilDuzenleyici>().sozluk = new[] { "a", "b", "c", "d" };
         e.DilDegistir();
         Assert.Equal("b", etiket.text);
-        Assert.Equal("Para: ", Etiket(e, "dnaL"));
+        Assert.Equal("Para: 420", Etiket(e, "dnaL"));
         e.DilDegistir();
         e.DilDegistir();
         e.DilDegistir();
