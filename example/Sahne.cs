@@ -192,7 +192,7 @@ public static class Sahne
         g.AddComponent<Animator>();
         insanHandler insan = g.AddComponent<insanHandler>();
         Kutu(Yeni("govde", g), 1, 2, 1, etiket: "NPC");
-        insan.spawnP = Yeni("spawnP", g, 0, 1.5f, 1).transform;
+        insan.spawnP = Yeni("spawnP", g, 0, 1.5f, 1.2f).transform;
         Motor.Ayarla(insan, "silahPistol", Yeni("tabanca", g, aktif: false).transform);
         Motor.Ayarla(insan, "confusedEf", Efekt("kafaKarisikligiEfekti", g));
         Motor.Ayarla(insan, "parallsyedEf", Efekt("felcEfekti", g));
@@ -261,7 +261,9 @@ public static class Sahne
         Yazi<TextMeshProUGUI>(bitti, "dnaL").gameObject.AddComponent<DilDuzenleyici>().sozluk = new[] { "Coins: ", "Para: ", "Moedas: ", "Монети: " };
         foreach (string ad in new[] { "Deney Yap", "Hediye", "DNACoklaWVideo" }) Yazi<Image>(Yazi<Button>(bitti, ad).gameObject, "resim");
         Yazi<TextMeshProUGUI>(Yeni("CoklamaAnimasyonu", bitti, aktif: false), "artiCoin");
-        Yazi<Slider>(Yeni("Ayarlar", bitti, aktif: false), "Grafik");
+        GameObject ayarlar = Yeni("Ayarlar", bitti, aktif: false);
+        Yazi<Slider>(ayarlar, "Grafik");
+        Yazi<Slider>(ayarlar, "Ses");
         Yeni("reklamYuklenmedi", bitti, aktif: false);
         Yeni("RateUs", bitti);
     }

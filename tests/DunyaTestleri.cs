@@ -94,12 +94,14 @@ public class DunyaTestleri : Test
         insanHandler insan = Bul<insanHandler>();
         Animator anim = insan.GetComponent<Animator>();
         Motor.Ayarla(insan, "silahIndex", 0);
+        insan.transform.position = o.transform.position + new Vector3(-6, 0, 6);
         Bul<AlienManager>().transform.position = insan.transform.position;
         Motor.Bekle(0.1f);
         Assert.Equal("shot", anim.calan);
         Assert.True(Vector3.Angle(insan.transform.forward, o.transform.position - insan.transform.position) < 5);
         int kez = anim.GetInteger("saldiriKaldi");
         insan.gameObject.SendMessage("atesEt");
+        Motor.Kare();
         Assert.Equal(kez - 1, anim.GetInteger("saldiriKaldi"));
         Assert.NotNull(GameObject.Find("mermi(Clone)"));
         Motor.Bekle(kez);

@@ -23,6 +23,8 @@ public class MenuTestleri : Test
     {
         Menu();
         PlayerPrefs.SetInt("ac_dil", 3);
+        UnityEngine.SceneManagement.SceneManager.LoadScene(0);
+        Motor.Bekle(4.6f);
         Assert.Null(GameObject.Find("StoryMode"));
         Assert.NotNull(GameObject.Find("Başlangıç Ekranı"));
         Assert.Equal(3, PlayerPrefs.GetInt("ac_dil"));

@@ -127,10 +127,12 @@ public class SonucTestleri : Test
         e.AyarlariAc();
         Slider grafik = GameObject.Find("Grafik").GetComponent<Slider>();
         Assert.Equal(2, grafik.value);
+        Slider ses = GameObject.Find("Ses").GetComponent<Slider>();
         grafik.value = 4;
+        ses.value = 0.4f;
         e.GrafikAyarDegistir(grafik);
-        e.SesAyarDegistir(grafik);
-        Assert.Equal((4, 4f), (QualitySettings.GetQualityLevel(), AudioListener.volume));
+        e.SesAyarDegistir(ses);
+        Assert.Equal((4, 0.4f), (QualitySettings.GetQualityLevel(), AudioListener.volume));
         e.DeleteAllData();
         Assert.False(PlayerPrefs.HasKey("ac_dil"));
         e.ReadStory();
