@@ -124,12 +124,11 @@ public class KosuTestleri : Test
     {
         Oyuncu o = Kosu("yilan");
         insanHandler insan = Bul<insanHandler>();
-        Material materyal() => o.transform.GetChild(1).GetComponent<SkinnedMeshRenderer>().material;
         Bul<Oyun>().superYetenekKullan();
         Assert.True(insan.scriptDurdu);
-        Assert.Equal("gorunmez", materyal().name);
+        Assert.Equal("gorunmez", Materyal(o.transform).name);
         Motor.Bekle(10.1f);
-        Assert.Equal("yilan", materyal().name);
+        Assert.Equal("yilan", Materyal(o.transform).name);
         Assert.True(insan.scriptDurdu);
         Motor.Bekle(1);
         Assert.False(insan.scriptDurdu);
@@ -163,12 +162,12 @@ public class KosuTestleri : Test
         Assert.Equal("bijuuDama(Clone)", o.transform.Find("attackPoint").GetChild(0).name);
         BijuuDamaDefansif kalkan = Bul<BijuuDamaDefansif>();
         kalkan.enabled = true;
-        Material materyal = o.transform.GetChild(1).GetComponent<SkinnedMeshRenderer>().material;
+        Material materyal = Materyal(o.transform);
         Assert.Equal(0.05f, materyal.GetFloat("_OutlineSize"));
         Motor.Bekle(1);
         Assert.Equal(0.047f, materyal.GetFloat("_OutlineSize"), 4);
         Motor.Bekle(10);
-        Assert.Equal("ayi", o.transform.GetChild(1).GetComponent<SkinnedMeshRenderer>().material.name);
+        Assert.Equal("ayi", Materyal(o.transform).name);
         Assert.False(kalkan.enabled || kalkan.GetComponent<BoxCollider>().enabled);
     }
 

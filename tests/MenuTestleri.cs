@@ -82,7 +82,7 @@ public class KarakterTestleri : Test
 {
     static Color Isik()
     {
-        return GameObject.FindWithTag("Player").transform.GetChild(1).GetComponent<SkinnedMeshRenderer>().material.GetColor("_EmissionColor");
+        return Materyal(GameObject.FindWithTag("Player").transform).GetColor("_EmissionColor");
     }
 
     [Fact]

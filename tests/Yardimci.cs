@@ -77,6 +77,9 @@ static class Yardimci
         return g;
     }
 
+    // The material on a character's body, its second child.
+    public static Material Materyal(Transform karakter) { return karakter.GetChild(1).GetComponent<SkinnedMeshRenderer>().material; }
+
     public static T Bul<T>() where T : Object { return Object.FindObjectOfType<T>(); }
     public static bool Acik(string ad) { return GameObject.Find(ad) != null; }
 }
