@@ -44,7 +44,7 @@ public class ArabaScript : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-        transform.Translate(transform.forward * 15 * Time.deltaTime);
+        transform.Translate(Vector3.forward * 15 * Time.deltaTime);
 
         RaycastHit hit;
 

@@ -80,7 +80,9 @@ public class KarakterSecmeManager : MonoBehaviour
     public void geriDon()
     {
         GameObject oyuncu = GameObject.FindGameObjectWithTag("Player");
-        PlayerPrefs.SetString("ac_seciliKarakter", oyuncu.transform.GetChild(0).name);
+        // A shown "Fake" character is not saved: the stored choice stays and the copy goes.
+        if (oyuncu) PlayerPrefs.SetString("ac_seciliKarakter", oyuncu.transform.GetChild(0).name);
+        else oyuncu = GameObject.FindGameObjectWithTag("Fake");
         FindObjectOfType<GameManager>().OyunModunuAc(0);
         Destroy(oyuncu);
     }

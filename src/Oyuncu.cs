@@ -56,15 +56,11 @@ public class Oyuncu : MonoBehaviour
             go.transform.parent = n;
             go.transform.localPosition = new Vector3(0,0,0);
 
-            Quaternion rot = go.transform.rotation;
-            rot.x = aci+110;
-            go.transform.localRotation = rot;
+            // Angles in degrees: the holder tilts aci+110 about x and its spike aci about x.
+            go.transform.localRotation = Quaternion.Euler(aci+110, 0, 0);
 
             Transform t = (Instantiate(sac , go.transform.position , Quaternion.identity , go.transform)).transform;
-            rot = t.localRotation;
-            rot.x = aci;
-            rot.y = 0;rot.z = 0;
-            t.localRotation = rot;
+            t.localRotation = Quaternion.Euler(aci, 0, 0);
 
             yield return new WaitForSeconds(0.05f);
         }

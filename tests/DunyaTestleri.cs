@@ -202,9 +202,10 @@ public class DunyaTestleri : Test
         Transform t = araba.transform;
         Assert.InRange(t.position.x - x, 95, 95.2f);
         Assert.Single(new[] { t.GetChild(0), t.GetChild(1) }, c => c.gameObject.activeSelf);
+        t.rotation = Quaternion.Euler(0, -90, 0);
         Vector3 konum = t.position, yon = t.forward;
         Motor.Kare();
-        Assert.Equal(15f / 64, (t.position - konum).magnitude, 4);
+        Assert.Equal(15f / 64, Vector3.Dot(t.position - konum, yon), 4);
         Kutu("NPC", t.position + t.forward * 4);
         Motor.Kare();
         Assert.Equal(15f / 64, Vector3.Angle(yon, t.forward), 2);

@@ -196,6 +196,7 @@ public class KosuTestleri : Test
         Motor.Bekle(1.2f);
         Transform diken = o.transform.Find("dikenSaclarOfansif");
         Assert.Equal(21, diken.childCount);
+        Assert.Equal(Quaternion.Euler(-71, 0, 0), diken.GetChild(20).GetChild(0).localRotation);
         Bul<Oyun>().superYetenekKullan();
         senpoSaciAktifEt sac = diken.GetChild(20).GetChild(0).GetComponent<senpoSaciAktifEt>(), savunma = diken.GetChild(5).GetChild(0).GetComponent<senpoSaciAktifEt>();
         Assert.Equal(0, sac.GetComponent<Animator>().GetInteger("saldiriTuru"));

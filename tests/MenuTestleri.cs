@@ -99,6 +99,9 @@ public class KarakterTestleri : Test
         ksm = Secme(7);
         Assert.True(Acik("Kilit") && Acik("SadeceKutuda"));
         Assert.False(Acik("SatinAl"));
+        ksm.geriDon();
+        Motor.Kare();
+        Assert.True(Acik("Başlangıç Ekranı") && GameObject.FindWithTag("Fake") == null);
         ksm = Secme(0);
         ksm.geriDon();
         Motor.Kare();
