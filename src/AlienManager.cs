@@ -3,7 +3,7 @@ using System.Collections;
 
 public class AlienManager : MonoBehaviour {
     Animator anims;
-    bool atesEdiyor;
+    bool atesEdiyor, gorunmez;
     bool kritikHasar;
     [SerializeField] Transform silahUcu;
     [SerializeField] Transform yanarTop;
@@ -36,16 +36,16 @@ public class AlienManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// While atesEdiyor is set, Update starts no new attack until karakterGorunurOldu clears it.
+    /// While gorunmez is set, Update starts no new attack until karakterGorunurOldu clears it.
     /// </summary>
     public void karakterGorunmezOldu()
     {
-        atesEdiyor = true;
+        gorunmez = true;
     }
 
     public void karakterGorunurOldu()
     {
-        atesEdiyor = false;
+        gorunmez = false;
     }
 	
 	// Update is called once per frame
@@ -74,7 +74,7 @@ public class AlienManager : MonoBehaviour {
         }
 
 
-        if (atesEdiyor) return;
+        if (atesEdiyor || gorunmez) return;
 
         // Firing can only start during whole seconds divisible by 10, for example Time.time 20.0
         // to 20.99. atesEdiyor blocks a restart until saldir clears it.
@@ -108,10 +108,10 @@ public class AlienManager : MonoBehaviour {
             pos += transform.TransformDirection(Vector3.forward * zipla);
         }
 
-        // sinirlarX needs two entries. Lerp clamps t to 0..1, so a z above 1 snaps to sinirlarX[1]
-        // and a z below 0 snaps to sinirlarX[0].
+        // sinirlarX needs two entries. A z above sinirlarX[1] or below sinirlarX[0] is clamped to
+        // that limit.
         if (pos.z > sinirlarX[1] || pos.z < sinirlarX[0]){
-            pos.z = Mathf.Lerp(sinirlarX[0], sinirlarX[1], pos.z);
+            pos.z = Mathf.Clamp(pos.z, sinirlarX[0], sinirlarX[1]);
         }
 
         isinlanma2.transform.position = pos + Vector3.up;

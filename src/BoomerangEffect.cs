@@ -55,7 +55,7 @@ public class BoomerangEffect : MonoBehaviour {
         {
             transform.position += rel * Time.deltaTime*reverse;
             govde.localScale -= new Vector3(0.8f, 0.8f, 0.8f) * Time.deltaTime;
-            sap.localScale -= new Vector3(0, 0, 0.8f) * Time.deltaTime;
+            sap.localScale -= new Vector3(0, 0.8f, 0) * Time.deltaTime;
 
         }
     }

@@ -204,6 +204,8 @@ public class Oyuncu : MonoBehaviour
 
             transform.GetChild(1).GetComponent<ShaderDegistir>().degistir(2);
             StartCoroutine(gizlilikEtkisiniKaldir());
+            // gizlilikEtkisiniKaldir clears the power flags itself after the 11 s.
+            superAcilsinMi = false;
 
             FindObjectOfType<AlienManager>().karakterGorunmezOldu();
 		}

@@ -15,7 +15,7 @@ public class SaldiriYardimcisi : MonoBehaviour
     public int hizCarpani = 25;
 
     void Start()
-    {   if(uzayliSaldirisi){ dogrultuGuncelle(); transform.LookAt(dogrultu); }
+    {   if(uzayliSaldirisi){ dogrultuGuncelle(); transform.LookAt(transform.position + dogrultu); }
         if (karakterSaldirisi) { dogrultuGuncelle(); } 
         // Attacks that never hit anything are removed after 10 seconds.
         Destroy(gameObject, 10.0f);

@@ -125,6 +125,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs(float f) { return Math.Abs(f); }
+        public static float Clamp(float f, float en, float ust) { return Math.Clamp(f, en, ust); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Clamp(t, 0f, 1f); }
     }
