@@ -28,7 +28,7 @@ public class BaslangicManager : MonoBehaviour {
             {
                 Vector3 pos = GameObject.Find("spawnPoint").transform.position;
                 Quaternion rot = GameObject.Find("spawnPoint").transform.rotation;
-                oyuncuK =Instantiate(k, pos, rot).GetComponent<Transform>();
+                oyuncuK =Instantiate(k, pos, rot);
                 oyuncuK.position = pos;
                 // Find returns null unless the spawned copy has a child named superPower.
                 Destroy(oyuncuK.Find("superPower").gameObject);

@@ -45,7 +45,7 @@ public class HaritaManager : MonoBehaviour
             {
                 konum.z = -17;
             }
-            yolPr = Instantiate(yolPr, konum, Quaternion.identity, transform).transform;
+            yolPr = Instantiate(yolPr, konum, Quaternion.identity, transform);
             int insanSayisi = 1;
             // Time.time is a float, so this only matches on an exact whole-second value equal to
             // i; otherwise each segment gets one bystander.
@@ -78,8 +78,7 @@ public class HaritaManager : MonoBehaviour
     }
     void insanKonumlandirVeBoyutlandir(Transform insan, int skalaI)
     {
-        Vector3 temp = insan.position;
-        insan.localPosition = new Vector3(Random.Range(0, 15), temp.y, Random.Range(10, 20));
+        insan.localPosition = new Vector3(Random.Range(0, 15), insan.position.y, Random.Range(10, 20));
         Vector3 scale = insan.localScale;
         if (skalaI % 2 == 1)
         {
@@ -146,7 +145,7 @@ public class HaritaManager : MonoBehaviour
         }
         if (!skorT)
         {
-            skorT = GameObject.Find("skorT").GetComponent<UnityEngine.UI.Text>();
+            skorT = GameObject.Find("skorT").GetComponent<Text>();
         }
         skorT.text = skor.ToString();
         Transform ilk = yollar[i];

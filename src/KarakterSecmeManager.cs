@@ -39,7 +39,7 @@ public class KarakterSecmeManager : MonoBehaviour
     private void karakterGoruntulemeYardimcisi(int i)
     {
         Destroy(GameObject.FindGameObjectWithTag("Player"));
-        donecekK = Instantiate(karakterler[i], spawnTransform.position, spawnTransform.rotation).GetComponent<Transform>();
+        donecekK = Instantiate(karakterler[i], spawnTransform.position, spawnTransform.rotation);
         kamera.SetTarget(donecekK);
         // A character counts as unlocked when its first child's name is in the stored list.
         if (acikKarakterler.IndexOf(karakterler[i].GetChild(0).name)<0)

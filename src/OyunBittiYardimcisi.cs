@@ -34,10 +34,10 @@ public class OyunBittiYardimcisi : MonoBehaviour
 
         //eger high score yapilmissa yeni skoru kaydet
         if (yeniRekor) { PlayerPrefs.SetInt("highSkoruAC", acSkor); }
-        else {Transform highTextii = transform.Find("highScore"); highTextii.gameObject.SetActive(false);}//high yapilmamissa gizle
+        else {transform.Find("highScore").gameObject.SetActive(false);}//high yapilmamissa gizle
 
         //yeni skoru gorsel yapiyor
-        TextMeshProUGUI igudi = transform.Find("skorT").GetComponent<TextMeshProUGUI>(); igudi.text = acSkor.ToString();
+        transform.Find("skorT").GetComponent<TextMeshProUGUI>().text = acSkor.ToString();
         
         //hediyenin kontrolü basliyor
         if (PlayerPrefs.HasKey("sonHediyeAC"))

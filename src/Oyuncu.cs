@@ -59,7 +59,7 @@ public class Oyuncu : MonoBehaviour
             // Angles in degrees: the holder tilts aci+110 about x and its spike aci about x.
             go.transform.localRotation = Quaternion.Euler(aci+110, 0, 0);
 
-            Transform t = (Instantiate(sac , go.transform.position , Quaternion.identity , go.transform)).transform;
+            Transform t = Instantiate(sac , go.transform.position , Quaternion.identity , go.transform);
             t.localRotation = Quaternion.Euler(aci, 0, 0);
 
             yield return new WaitForSeconds(0.05f);
@@ -230,16 +230,14 @@ public class Oyuncu : MonoBehaviour
 
         if (bijuDama)
 		{
-			GameObject bijudama = oyunErisim.bijuDamaPrefab;
             Transform point = GameObject.Find("attackPoint").transform;
-			GameObject go = Instantiate(bijudama,point.position,point.rotation,point);
+			Instantiate(oyunErisim.bijuDamaPrefab,point.position,point.rotation,point);
 		}
         
 		if (bicakFirlatma)
 		{   
             gucKullanimda = true;
-            GameObject bicakLar = oyunErisim.bicaklarPrefab;
-            StartCoroutine(OrneklendirBicaklar(bicakLar));
+            StartCoroutine(OrneklendirBicaklar(oyunErisim.bicaklarPrefab));
             // No superYetenekKapa for knives. OrneklendirBicaklar clears the flags itself after
             // the last throw.
             superAcilsinMi = false;
