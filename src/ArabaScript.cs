@@ -3,7 +3,7 @@ using System.Collections;
 
 public class ArabaScript : MonoBehaviour {
     Transform oyuncu;
-    bool script;
+    bool sonlandiriliyor;
     private void Start()
     {
         oyuncu = FindObjectOfType<Oyuncu>().transform;
@@ -17,7 +17,7 @@ public class ArabaScript : MonoBehaviour {
     
     IEnumerator gereksinimleriGider()
     {
-        script = false;
+        sonlandiriliyor = false;
 
         // OnEnable runs before Start assigns oyuncu, so this waits until it is set.
         while (!oyuncu)
@@ -56,16 +56,16 @@ public class ArabaScript : MonoBehaviour {
             }
         }
 
-        if (script) return;
+        if (sonlandiriliyor) return;
 
         if (!oyuncu)
             return;
 
-        // Once the player passes the car, it is disabled 4 seconds later. script stops this check
-        // from repeating.
+        // Once the player passes the car, it is disabled 4 seconds later. sonlandiriliyor stops this
+        // check from repeating.
         if (transform.position.x <= oyuncu.position.x)
         {
-            script = true;
+            sonlandiriliyor = true;
             StartCoroutine(sonlandir());
         }
             

@@ -4,7 +4,7 @@ using System.Collections;
 
 public class BoomerangEffect : MonoBehaviour {
     float startTime;
-    int bekle ;
+    int asama ;
     Quaternion rot;
     Transform sap, govde;
     [SerializeField] Vector3 rel=new Vector3(0,0.1f,0);
@@ -32,26 +32,26 @@ public class BoomerangEffect : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // bekle phases: 0 grows sap, 1 grows govde, 2 spins, 3 shrinks and moves back. firlat
+        // Phases of asama: 0 grows sap, 1 grows govde, 2 spins, 3 shrinks and moves back. firlat
         // advances the phases.
-        if (bekle == 0)
+        if (asama == 0)
         {
             Vector3 size = sap.localScale;
             size.y += 0.9f * Time.deltaTime;
             sap.localScale = size;
             sap.position += new Vector3(0, 0, 0.6f) * Time.deltaTime;
             transform.position += rel * Time.deltaTime*reverse;
-        }else if (bekle == 1)
+        }else if (asama == 1)
         {
             govde.localScale += new Vector3(0.8f, 0.8f, 0.8f) * Time.deltaTime;
             govde.position += new Vector3(0, 0, 0.5f) * Time.deltaTime;
         }
-        else if (bekle == 2)
+        else if (asama == 2)
         {
             // Turns 30 degrees each frame, so the spin speed follows the frame rate.
             transform.Rotate(transform.up * 30);
         }
-        else if (bekle == 3)
+        else if (asama == 3)
         {
             transform.position += rel * Time.deltaTime*reverse;
             govde.localScale -= new Vector3(0.8f, 0.8f, 0.8f) * Time.deltaTime;
@@ -62,9 +62,9 @@ public class BoomerangEffect : MonoBehaviour {
     IEnumerator firlat()
     {
         yield return new WaitForSeconds(2);
-        bekle = 1;
+        asama = 1;
         yield return new WaitForSeconds(2);
-        bekle = 2;
+        asama = 2;
         // Arms one throwable every 0.5 seconds as a character-owned trigger. Four items take 2
         // seconds.
         while (firlatilabilirler.Count>0)
@@ -80,7 +80,7 @@ public class BoomerangEffect : MonoBehaviour {
         // A reverse of -1 moves the object back along rel.
         reverse = -1;
         sap.parent = transform;
-        bekle = 3;
+        asama = 3;
         // Clears gucKullanimda before the object destroys itself 2 seconds later.
         FindObjectOfType<Oyuncu>().gucKullanimda = false;
         Destroy(this.gameObject, 2);

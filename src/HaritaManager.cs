@@ -96,12 +96,12 @@ public class HaritaManager : MonoBehaviour
         int rastgele = Random.Range(0, anaDizin.childCount);
         for (int i = 0; i < anaDizin.childCount; i++)
         {
-            bool isDeged = false;
+            bool aktifMi = false;
             if (i == rastgele)
             {
-                isDeged = true;
+                aktifMi = true;
             }
-            anaDizin.GetChild(i).gameObject.SetActive(isDeged);
+            anaDizin.GetChild(i).gameObject.SetActive(aktifMi);
         }
         return anaDizin.GetChild(rastgele);
     }
@@ -139,8 +139,8 @@ public class HaritaManager : MonoBehaviour
         {
             TextMeshPro tmpObj = yuksekGO.transform.Find("yuksekSkor").GetComponent<TextMeshPro>();
             tmpObj.text += highSkor.ToString();
-            float az = FindObjectOfType<Oyuncu>().transform.position.x;
-            yuksekGO.transform.position = new Vector3(az + 35, 0.3f, 0);
+            float oyuncuX = FindObjectOfType<Oyuncu>().transform.position.x;
+            yuksekGO.transform.position = new Vector3(oyuncuX + 35, 0.3f, 0);
 
         }
         if (!skorT)

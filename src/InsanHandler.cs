@@ -176,16 +176,16 @@ public class insanHandler : MonoBehaviour
         yield return new WaitForSecondsRealtime(6);
         kontrolAltinda = false;
     }
-    public void uzayliyaAtesEt(Transform g)
+    public void uzayliyaAtesEt(Transform hologram)
     {
         scriptDurdu = true;
         anim.Play(shot.name);
-        StartCoroutine(projeksiyonEtkisiKaldir(g));
+        StartCoroutine(projeksiyonEtkisiKaldir(hologram));
     }
-    IEnumerator projeksiyonEtkisiKaldir(Transform g)
+    IEnumerator projeksiyonEtkisiKaldir(Transform hologram)
     {
         yield return new WaitForSeconds(4);
-        transform.LookAt(g.position + new Vector3(2, 0, 0));
+        transform.LookAt(hologram.position + new Vector3(2, 0, 0));
         yield return new WaitForSeconds(4);
         scriptDurdu = false;
         anim.Play(idle.name);

@@ -110,10 +110,10 @@ public class KarakterSecmeManager : MonoBehaviour
         // OnEnable.
         int rnd = Random.Range(0, acikKarakterler.Count);
 
-        string rndPrtDeger = acikKarakterler[rnd];
+        string seciliKarakter = acikKarakterler[rnd];
         gunes.SetActive(true);
         GameObject oyuncu = GameObject.FindGameObjectWithTag("Player");
-        PlayerPrefs.SetString("ac_seciliKarakter", rndPrtDeger);
+        PlayerPrefs.SetString("ac_seciliKarakter", seciliKarakter);
         FindObjectOfType<GameManager>().OyunModunuAc(0);
         Destroy(oyuncu);
     }

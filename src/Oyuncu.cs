@@ -45,15 +45,15 @@ public class Oyuncu : MonoBehaviour
 
     IEnumerator senpoOlustur()
     {
-        Transform n = GameObject.Find("dikenSaclarOfansif").transform;
-        Transform sac = n.GetChild(0).GetChild(0);
+        Transform dikenSaclar = GameObject.Find("dikenSaclarOfansif").transform;
+        Transform sac = dikenSaclar.GetChild(0).GetChild(0);
 
         // Runs 20 times (aci -90 to -71), 0.05 s apart, so the spikes finish appearing after about
         // one second.
         for(int aci=-90 ; aci<-70 ; ++aci){
 
             GameObject go = new GameObject("senpo"+aci.ToString());
-            go.transform.parent = n;
+            go.transform.parent = dikenSaclar;
             go.transform.localPosition = new Vector3(0,0,0);
 
             // Angles in degrees: the holder tilts aci+110 about x and its spike aci about x.
