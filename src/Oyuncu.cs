@@ -97,11 +97,11 @@ public class Oyuncu : MonoBehaviour
                 { oyunErisim.darkAura.SetActive(true); auraAcik=true; StartCoroutine(auraKapa()); }
 
                 transform.LookAt(oyunErisim.uzaylim);
-                Quaternion eul = transform.rotation;
+                Quaternion donus = transform.rotation;
                 // Dropping the x and z components leaves only a turn about the vertical axis, so
                 // the runner stays upright.
-                eul.x = 0;eul.z = 0;
-                transform.rotation = eul;
+                donus.x = 0;donus.z = 0;
+                transform.rotation = donus;
             }
         }
         
